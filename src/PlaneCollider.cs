@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no state or behaviour; Unity creates components itself.
+/// </summary>
+public class PlaneCollider : MonoBehaviour {
+
+    public PlaneCollider()
+    {
+    }
+}

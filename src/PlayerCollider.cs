@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class PlayerCollider : MonoBehaviour {
+
+	public Player Myself;
+	public PlayerCollider()
+    {
+	}
+	
+	/// <summary>
+	/// Any collision with this collider, not only with the ball, records this player's team colour.
+	/// Myself must be assigned.
+	/// </summary>
+	void OnCollisionEnter (Collision collision) 
+	{
+		SoccerPitchData.lastTouchTheSoccerTeam = Myself.m_player.Team().Color();
+	}
+	
+}
