@@ -63,12 +63,12 @@ public class UI_Club_HintsShouldTraning : MonoInstance<UI_Club_HintsShouldTranin
     }
 
     public void Show() {
-       
+        gameObject.SetActiveRecursively(true);
     }
 
     public void Hide()
     {
-        
+        gameObject.SetActiveRecursively(false);
     }
 
     public void EnableButtons()

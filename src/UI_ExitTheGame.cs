@@ -71,6 +71,13 @@ public class UI_ExitTheGame : MonoBehaviour {
 		}
 	}
 	
+	public void show()
+	{
+		gameObject.SetActiveRecursively(true);
+		ShowingSmallExit.SetActiveRecursively(false);
+		SetButtonEnable(true);
+	}
+	
 	public void hide()
 	{
 		// Buttons are disabled before deactivating so a pending press cannot fire when shown

@@ -140,7 +140,7 @@ public class VectorCal
     Vector2 v = new Vector2(dx/d,dz/d); 
     Vector2 u = new Vector2(center.x-ptStart.x,center.z-ptStart.z);
     float udotv = u.x * v.x + u.y * v.y;
-    if ((radius2 + udotv - u.sqrMagnitude) < 0)
+    if ((radius2 + udotv * udotv - u.sqrMagnitude) < 0)
     {
         return false;
     }

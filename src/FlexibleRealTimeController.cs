@@ -1,0 +1,33 @@
+using UnityEngine;
+
+/// <summary>
+/// Period timer on real time. A struct, so an unassigned field is ready to use.
+/// </summary>
+public struct FlexibleRealTimeController
+{
+	private float m_fPeriodTime;
+	private float m_fEndTime;
+	private bool m_bDisabled;
+	
+	public void ResetPeriodTime(float periodTime)
+	{
+		m_fPeriodTime = periodTime;
+		ReEnableRegulator();
+	}
+	
+	public void ReEnableRegulator()
+	{
+		m_bDisabled = false;
+		m_fEndTime = Time.realtimeSinceStartup + m_fPeriodTime;
+	}
+	
+	public void DisableRegulator()
+	{
+		m_bDisabled = true;
+	}
+	
+	public bool IsTimeEnd()
+	{
+		return !m_bDisabled && Time.realtimeSinceStartup >= m_fEndTime;
+	}
+}

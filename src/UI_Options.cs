@@ -1,0 +1,4 @@
+public class UI_Options
+{
+	public static WhichCallMe whichCallMe;
+}

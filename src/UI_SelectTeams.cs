@@ -1,0 +1,4 @@
+public class UI_SelectTeams
+{
+	public static bool shouldRangeNumber;
+}

@@ -1,0 +1,4 @@
+public class UI_Transfers
+{
+	public static WhichCallTransfer whitchCallMe;
+}
