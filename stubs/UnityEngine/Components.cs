@@ -8,7 +8,6 @@ namespace UnityEngine
 	{
 		public Rect rect = new Rect(0, 0, 1, 1);
 		public float fieldOfView = 60f;
-		public float depth;
 		public Rect pixelRect { get { return new Rect(rect.x * Screen.width, rect.y * Screen.height, rect.width * Screen.width, rect.height * Screen.height); } }
 		public float pixelWidth { get { return pixelRect.width; } }
 		public float pixelHeight { get { return pixelRect.height; } }
@@ -34,11 +33,6 @@ namespace UnityEngine
 			Rect r = pixelRect;
 			return new Vector3(r.x + position.x * r.width, r.y + position.y * r.height, position.z);
 		}
-		public Vector3 ScreenToViewportPoint(Vector3 position)
-		{
-			Rect r = pixelRect;
-			return new Vector3((position.x - r.x) / r.width, (position.y - r.y) / r.height, position.z);
-		}
 		public Vector3 WorldToScreenPoint(Vector3 position) { return ViewportToScreenPoint(WorldToViewportPoint(position)); }
 	}
 
@@ -60,7 +54,6 @@ namespace UnityEngine
 		public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 		public Rect pixelInset;
 
-		public Rect GetScreenRect() { return GetScreenRect(null); }
 		public Rect GetScreenRect(Camera camera)
 		{
 			Rect r = camera != null ? camera.pixelRect : new Rect(0, 0, Screen.width, Screen.height);
@@ -68,73 +61,48 @@ namespace UnityEngine
 			return new Rect(r.x + (p.x - s.x * 0.5f) * r.width + pixelInset.x, r.y + (p.y - s.y * 0.5f) * r.height + pixelInset.y,
 				s.x * r.width + pixelInset.width, s.y * r.height + pixelInset.height);
 		}
-		public bool HitTest(Vector3 screenPosition) { return HitTest(screenPosition, null); }
-		public bool HitTest(Vector3 screenPosition, Camera camera) { return GetScreenRect(camera).Contains(screenPosition); }
 	}
 
 	public class GUIText : Behaviour
 	{
 		public string text = "";
-		public Color color = Color.white;
-		public int fontSize;
-		public Vector2 pixelOffset;
 	}
-
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
 
 	public class AnimationClip : Object
 	{
 		public float length = 1f;
-		public WrapMode wrapMode;
 	}
 
 	public class AnimationState
 	{
-		public string name;
 		public AnimationClip clip;
 		public float speed = 1f, time;
 		public bool enabled;
-		public WrapMode wrapMode;
 		public float length { get { return clip.length; } }
-		public float normalizedTime { get { return time / length; } set { time = value * length; } }
 	}
 
-	// Clips are named states; a builder gives lengths with AddClip, else a clip lasts Host.DefaultClipLength.
-	// A playing state advances by game time each frame and stops at its end unless it loops.
+	// Clips are named states; a builder gives lengths with AddClip, else a clip lasts 1 s.
+	// A playing state advances by game time each frame and stops at its end.
 	public class Animation : Behaviour
 	{
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-		public AnimationClip clip;
-		public WrapMode wrapMode;
 
 		public AnimationState this[string name]
 		{
 			get
 			{
-				AnimationState s;
-				if (!states.TryGetValue(name, out s))
-				{
-					AnimationClip c = new AnimationClip();
-					c.name = name;
-					c.length = Host.DefaultClipLength;
-					AddClip(c, name);
-					s = states[name];
-				}
-				return s;
+				if (!states.ContainsKey(name)) AddClip(new AnimationClip(), name);
+				return states[name];
 			}
 		}
 
 		public void AddClip(AnimationClip clip, string newName)
 		{
 			AnimationState s = new AnimationState();
-			s.name = newName;
 			s.clip = clip;
-			s.wrapMode = clip.wrapMode != WrapMode.Default ? clip.wrapMode : wrapMode;
 			states[newName] = s;
-			if (this.clip == null) this.clip = clip;
 		}
 
-		public bool Play() { return clip != null && Play(clip.name); }
 		// Stops the others; a clip that is already playing is not rewound.
 		public bool Play(string animation)
 		{
@@ -143,8 +111,6 @@ namespace UnityEngine
 			if (!s.enabled) { s.enabled = true; s.time = 0; }
 			return true;
 		}
-		public void CrossFade(string animation) { Play(animation); }
-		public void Stop() { foreach (AnimationState s in states.Values) { s.enabled = false; s.time = 0; } }
 		public bool isPlaying { get { foreach (AnimationState s in states.Values) if (s.enabled) return true; return false; } }
 		public bool IsPlaying(string name) { AnimationState s; return states.TryGetValue(name, out s) && s.enabled; }
 
@@ -154,27 +120,18 @@ namespace UnityEngine
 			{
 				if (!s.enabled) continue;
 				s.time += dt * s.speed;
-				if (s.wrapMode != WrapMode.Loop && s.wrapMode != WrapMode.PingPong && s.wrapMode != WrapMode.ClampForever && s.time >= s.length)
-				{ s.enabled = false; s.time = 0; }
+				if (s.time >= s.length) { s.enabled = false; s.time = 0; }
 			}
 		}
-	}
-
-	public class AudioClip : Object
-	{
-		public float length;
 	}
 
 	// Play / Stop only record the state.
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
-		public float volume = 1f;
-		public bool loop, mute;
+		public bool loop;
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
-		public void PlayOneShot(AudioClip clip) { }
 	}
 
 	// Holds a velocity and moves nothing.
@@ -183,10 +140,7 @@ namespace UnityEngine
 		public Vector3 velocity;
 	}
 
-	public class Collider : Component
-	{
-		public bool enabled = true;
-	}
+	public class Collider : Component { }
 
 	// The sphere is centred on the transform's world position plus center (rotation and scale are not applied).
 	public class SphereCollider : Collider

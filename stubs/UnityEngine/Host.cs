@@ -13,7 +13,6 @@ namespace UnityEngine
 		public static int ScreenWidth = 800, ScreenHeight = 480;
 		public static float FrameTime = 1f / 30f;
 		public static string PlayerPrefsPath;
-		public static float DefaultClipLength = 1f;
 		public static bool QuitRequested;
 		// Exceptions thrown by game messages: written to standard error and kept here; the frame goes on, as in Unity.
 		public static readonly List<Exception> Errors = new List<Exception>();
@@ -86,7 +85,6 @@ namespace UnityEngine
 		public static void AddTouch(TouchPhase phase, Vector2 position, Vector2 deltaPosition)
 		{
 			Touch t = new Touch();
-			t.fingerId = nextTouches.Count;
 			t.phase = phase;
 			t.position = position;
 			t.deltaPosition = deltaPosition;
@@ -212,7 +210,7 @@ namespace UnityEngine
 			foreach (GameObject go in objects)
 				if (go.m_Active && !go.destroyed)
 					foreach (Component c in go.components)
-						if (c is SphereCollider && ((SphereCollider)c).enabled) cols.Add((SphereCollider)c);
+						if (c is SphereCollider) cols.Add((SphereCollider)c);
 			HashSet<KeyValuePair<SphereCollider, SphereCollider>> now = new HashSet<KeyValuePair<SphereCollider, SphereCollider>>();
 			List<KeyValuePair<SphereCollider, SphereCollider>> enter = new List<KeyValuePair<SphereCollider, SphereCollider>>();
 			for (int i = 0; i < cols.Count; i++)

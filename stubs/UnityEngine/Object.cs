@@ -13,12 +13,6 @@ namespace UnityEngine
 		public virtual string name { get { return m_Name; } set { m_Name = value; } }
 
 		public static Object Instantiate(Object original) { return Host.Instantiate(original); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			GameObject go = Host.Instantiate(original) as GameObject;
-			if (go != null) { go.transform.position = position; go.transform.rotation = rotation; }
-			return go;
-		}
 		public static void Destroy(Object obj) { if (obj != null) Host.destroyQueue.Add(obj); }
 		public static void DontDestroyOnLoad(Object target)
 		{
@@ -45,7 +39,6 @@ namespace UnityEngine
 		internal bool m_Active = true, live, keepOnLoad;
 		internal Func<GameObject> prefabBuild;
 		public string tag = "Untagged";
-		public int layer;
 		public Transform transform { get; private set; }
 
 		public GameObject() : this("New Game Object") { }
@@ -80,7 +73,7 @@ namespace UnityEngine
 		}
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-		public Component AddComponent(Type type)
+		Component AddComponent(Type type)
 		{
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.m_GameObject = this;
@@ -95,18 +88,11 @@ namespace UnityEngine
 			foreach (Component c in components) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
 			return null;
 		}
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in components) if (c.GetType().Name == type && !c.destroyed) return c;
-			return null;
-		}
 
 		public Camera camera { get { return GetComponent<Camera>(); } }
 		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
-		public GUIText guiText { get { return GetComponent<GUIText>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 
 		public static GameObject FindWithTag(string tag)
 		{
@@ -123,14 +109,10 @@ namespace UnityEngine
 		public override string name { get { return m_GameObject.name; } set { m_GameObject.name = value; } }
 		public string tag { get { return m_GameObject.tag; } set { m_GameObject.tag = value; } }
 		public T GetComponent<T>() where T : Component { return m_GameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
-		public Component GetComponent(string type) { return m_GameObject.GetComponent(type); }
-		public Camera camera { get { return m_GameObject.camera; } }
+				public Camera camera { get { return m_GameObject.camera; } }
 		public GUITexture guiTexture { get { return m_GameObject.guiTexture; } }
-		public GUIText guiText { get { return m_GameObject.guiText; } }
 		public Animation animation { get { return m_GameObject.animation; } }
 		public Rigidbody rigidbody { get { return m_GameObject.rigidbody; } }
-		public AudioSource audio { get { return m_GameObject.audio; } }
 	}
 
 	public class Behaviour : Component
@@ -143,21 +125,17 @@ namespace UnityEngine
 		internal bool awoken, started;
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Host.StartCoroutine(this, routine); }
-		public void StopAllCoroutines() { Host.routines.RemoveAll(r => r.owner == this); }
-		public static void print(object message) { Debug.Log(message); }
 	}
-
-	public enum Space { World, Self }
 
 	// Positions: world = parent's world position + localPosition (parent rotation and scale are not applied).
 	// Rotation is kept per transform (rotation and localRotation are the same value).
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		Vector3 m_Local;
 		Transform m_Parent;
 		internal readonly List<Transform> children = new List<Transform>();
 		public Quaternion rotation = Quaternion.identity;
-		public Vector3 localScale = Vector3.one;
+		public Vector3 localScale = new Vector3(1, 1, 1);
 
 		public Vector3 localPosition { get { return m_Local; } set { m_Local = value; } }
 		public Vector3 position
@@ -165,12 +143,6 @@ namespace UnityEngine
 			get { return m_Parent == null ? m_Local : m_Parent.position + m_Local; }
 			set { m_Local = m_Parent == null ? value : value - m_Parent.position; }
 		}
-		public Quaternion localRotation { get { return rotation; } set { rotation = value; } }
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return eulerAngles; } set { eulerAngles = value; } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
 
 		// Setting the parent keeps the world position.
 		public Transform parent
@@ -186,9 +158,6 @@ namespace UnityEngine
 			}
 		}
 		public Transform root { get { return m_Parent == null ? this : m_Parent.root; } }
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
-		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
 		// "a/b/c": child named a, its child b, then c.
 		public Transform Find(string path)
@@ -202,16 +171,11 @@ namespace UnityEngine
 			return t;
 		}
 
-		public void Translate(Vector3 v) { Translate(v, Space.Self); }
-		public void Translate(Vector3 v, Space space) { position += space == Space.Self ? rotation * v : v; }
+		// In the transform's own axes, as Unity's default.
+		public void Translate(Vector3 v) { position += rotation * v; }
 		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-		public void Rotate(Vector3 euler) { rotation = rotation * Quaternion.Euler(euler); }
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
 		// Unity 3: the angle is in radians.
 		public void RotateAroundLocal(Vector3 axis, float angle) { rotation = rotation * Quaternion.AngleAxis(angle * Mathf.Rad2Deg, axis); }
 		public void LookAt(Vector3 worldPosition) { rotation = Quaternion.LookRotation(worldPosition - position); }
-		public void LookAt(Transform target) { LookAt(target.position); }
-		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
-		public Vector3 InverseTransformDirection(Vector3 direction) { return Quaternion.Inverse(rotation) * direction; }
 	}
 }

@@ -12,13 +12,11 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId;
 		public TouchPhase phase;
 		public Vector2 position, deltaPosition;
 	}
 
-	public enum KeyCode { None, Backspace, Tab, Return, Escape, Space, Menu, UpArrow, DownArrow, RightArrow, LeftArrow,
-		A, B, JoystickButton0, JoystickButton1 }
+	public enum KeyCode { None, Escape, UpArrow, DownArrow, RightArrow, LeftArrow, JoystickButton0, JoystickButton1 }
 
 	// Fed by Host.AddTouch / PressKey / MouseUp; what was queued is current for one frame.
 	public static class Input
@@ -26,7 +24,6 @@ namespace UnityEngine
 		public static int touchCount { get { return Host.touches.Count; } }
 		public static Touch GetTouch(int index) { return Host.touches[index]; }
 		public static bool GetKeyDown(KeyCode key) { return Host.keys.Contains(key); }
-		public static bool GetKey(KeyCode key) { return Host.keys.Contains(key); }
 		public static bool GetMouseButtonUp(int button) { return Host.mouseUps.Contains(button); }
 	}
 
@@ -67,7 +64,6 @@ namespace UnityEngine
 	public class AsyncOperation : YieldInstruction
 	{
 		public bool isDone { get; internal set; }
-		public float progress { get { return isDone ? 1f : 0f; } }
 	}
 
 	public sealed class WaitForSeconds : YieldInstruction
@@ -138,26 +134,15 @@ namespace UnityEngine
 			File.WriteAllText(Host.PlayerPrefsPath, b.ToString());
 		}
 
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { Values.Remove(key); }
-		public static void DeleteAll() { Values.Clear(); }
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { string v; return Values.TryGetValue(key, out v) ? v : defaultValue; }
 		public static void SetString(string key, string value) { Values[key] = value; }
-		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue)
 		{
 			int i;
 			return int.TryParse(GetString(key, null), NumberStyles.Integer, CultureInfo.InvariantCulture, out i) ? i : defaultValue;
 		}
 		public static void SetInt(string key, int value) { Values[key] = value.ToString(CultureInfo.InvariantCulture); }
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
-		public static float GetFloat(string key, float defaultValue)
-		{
-			float f;
-			return float.TryParse(GetString(key, null), NumberStyles.Float, CultureInfo.InvariantCulture, out f) ? f : defaultValue;
-		}
-		public static void SetFloat(string key, float value) { Values[key] = value.ToString("R", CultureInfo.InvariantCulture); }
 	}
 
 	// Messages go to standard error.
@@ -192,7 +177,6 @@ namespace UnityEngine
 			if (o != null) Host.loaded[path] = o;
 			return o;
 		}
-		public static Object Load(string path, Type systemTypeInstance) { Object o = Load(path); return systemTypeInstance.IsInstanceOfType(o) ? o : null; }
 	}
 
 	// There is no Android device here: statics and calls answer default (currentActivity is null).
@@ -202,7 +186,6 @@ namespace UnityEngine
 		public T Call<T>(string methodName, params object[] args) { return default(T); }
 		public T GetStatic<T>(string fieldName) { return default(T); }
 		public void CallStatic(string methodName, params object[] args) { }
-		public T CallStatic<T>(string methodName, params object[] args) { return default(T); }
 	}
 
 	public class AndroidJavaClass : AndroidJavaObject
