@@ -35,10 +35,13 @@ public class InputPool
 }
 
 /// <summary>
-/// Turns the buttons' calls and the joystick touches (the left half of the screen) into InputPool.
+/// Turns the buttons' calls and the joystick touch (one that begins in the left half of the screen,
+/// followed to its end) into InputPool.
 /// </summary>
 public class InputEntity
 {
+	private int m_iRockFingerId = -1;
+	
 	public void ButtonAClicked(float time)
 	{
 		InputPool.isButtonAClicked = true;
@@ -72,7 +75,7 @@ public class InputEntity
 		{
 			Touch touch = Input.GetTouch(i);
 			InputPool.hasTouched = true;
-			if(touch.position.x >= Screen.width / 2)
+			if(touch.phase == TouchPhase.Began ? touch.position.x >= Screen.width / 2 : touch.fingerId != m_iRockFingerId)
 			{
 				continue;
 			}
@@ -80,6 +83,7 @@ public class InputEntity
 			switch(touch.phase)
 			{
 			case TouchPhase.Began:
+				m_iRockFingerId = touch.fingerId;
 				InputPool.isFirstTouchTheRock = true;
 				InputPool.relativityPositionFirstTouchTheRock = pos;
 				break;
@@ -89,6 +93,7 @@ public class InputEntity
 				InputPool.relativityPositionMoveTouchTheRock = pos;
 				break;
 			default:
+				m_iRockFingerId = -1;
 				InputPool.isEndTouchTheRock = true;
 				break;
 			}

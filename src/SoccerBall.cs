@@ -125,15 +125,15 @@ public class SoccerBall : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Where the ball will be after t seconds, stepping its motion.
+	/// Where the ball will be after t seconds, stepping its motion frame by frame as Update does.
 	/// </summary>
 	public Vector3 GetBallFuturePosition(float t)
 	{
 		Vector3 p = transform.position;
 		Vector3 v = rigidbody.velocity;
-		for(; t > 0; t -= 0.02f)
+		for(float dt = Time.deltaTime; t > 0 && dt > 0; t -= dt)
 		{
-			Step(ref p, ref v, Mathf.Min(0.02f, t));
+			Step(ref p, ref v, Mathf.Min(dt, t));
 		}
 		return p;
 	}

@@ -85,6 +85,7 @@ namespace UnityEngine
 		public static void AddTouch(TouchPhase phase, Vector2 position, Vector2 deltaPosition)
 		{
 			Touch t = new Touch();
+			t.fingerId = nextTouches.Count;
 			t.phase = phase;
 			t.position = position;
 			t.deltaPosition = deltaPosition;
