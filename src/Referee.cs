@@ -82,14 +82,11 @@ public partial class SoccerPitch
 		ball.SetPosition(spot);
 		SetControlTeam(serveTeam.Color(), taker);
 		FootballAudioControl.GetInstance().PlaySound(AudioType.Whistle_Shoot);
-		foreach(SoccerTeam team in new SoccerTeam[] { m_dSoccerPitchData.m_pRedTeam, m_dSoccerPitchData.m_pBlueTeam })
+		foreach(CenterBack player in AllPlayers())
 		{
-			foreach(CenterBack player in team.m_dSoccerTeamData.m_pPlayers)
+			if(player != userPlayer)
 			{
-				if(player != userPlayer)
-				{
-					player.GetFSM().ChangeState(phase);
-				}
+				player.GetFSM().ChangeState(phase);
 			}
 		}
 		if(phase == CenterBackStates.GameCornerReserve.GetInstance())

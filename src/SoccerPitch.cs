@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 using MyControlPlayerStates;
 
 public class SoccerPitchData
@@ -89,14 +90,11 @@ public partial class SoccerPitch : MonoBehaviour
 		
 		MyControlPlayer controlPlayer = m_dSoccerPitchData.m_pMyControlPlayer;
 		controlPlayer.GetFSM().Update();
-		foreach(SoccerTeam team in new SoccerTeam[] { m_dSoccerPitchData.m_pRedTeam, m_dSoccerPitchData.m_pBlueTeam })
+		foreach(CenterBack player in AllPlayers())
 		{
-			foreach(CenterBack player in team.m_dSoccerTeamData.m_pPlayers)
+			if(player != controlPlayer.m_dMyControlePlayerData.controlPlayer.m_player)
 			{
-				if(player != controlPlayer.m_dMyControlePlayerData.controlPlayer.m_player)
-				{
-					player.GetFSM().Update();
-				}
+				player.GetFSM().Update();
 			}
 		}
 		Referee();
@@ -140,6 +138,20 @@ public partial class SoccerPitch : MonoBehaviour
 			MessageDispatcher.GetInstance().DispatchMsg(user, user, MessageType.Msg_ClickedB);
 		}
 		InputPool.Clear();
+	}
+	
+	/// <summary>
+	/// Every player of both teams, red first.
+	/// </summary>
+	public IEnumerable<CenterBack> AllPlayers()
+	{
+		foreach(SoccerTeam team in new SoccerTeam[] { m_dSoccerPitchData.m_pRedTeam, m_dSoccerPitchData.m_pBlueTeam })
+		{
+			foreach(CenterBack player in team.m_dSoccerTeamData.m_pPlayers)
+			{
+				yield return player;
+			}
+		}
 	}
 	
 	public SoccerTeam GetBlueTeam()

@@ -144,13 +144,9 @@ public class MessageDispatcher
 	/// </summary>
 	public void DispatchMsg(MessageSendTarget target, int sender, MessageType msg)
 	{
-		SoccerPitchData data = SoccerPitch.GetInstance().m_dSoccerPitchData;
-		foreach(SoccerTeam team in new SoccerTeam[] { data.m_pRedTeam, data.m_pBlueTeam })
+		foreach(CenterBack player in SoccerPitch.GetInstance().AllPlayers())
 		{
-			foreach(CenterBack player in team.m_dSoccerTeamData.m_pPlayers)
-			{
-				DispatchMsg(sender, player.ID(), msg);
-			}
+			DispatchMsg(sender, player.ID(), msg);
 		}
 	}
 }
