@@ -28,6 +28,7 @@ public struct FlexibleTimeController
 	
 	public bool IsTimeEnd()
 	{
-		return !m_bDisabled && Time.time >= m_fEndTime;
+		// Half a frame's leeway: game time is a float sum, so a period of whole frames ends on its last frame.
+		return !m_bDisabled && Time.time >= m_fEndTime - Time.deltaTime * 0.5f;
 	}
 }

@@ -363,6 +363,14 @@ public class UiTests
 		Assert.False(real.IsTimeEnd());
 		Assert.False(game.IsTimeEnd());
 		Time.timeScale = 1;
+
+		// Nine whole frames end on the ninth, however long the game has run.
+		Host.RunFrames(700);
+		game.ResetPeriodTime(0.3f);
+		Host.RunFrames(8);
+		Assert.False(game.IsTimeEnd());
+		Host.RunFrames(1);
+		Assert.True(game.IsTimeEnd());
 	}
 
 	[Fact]
