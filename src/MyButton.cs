@@ -14,7 +14,7 @@ public class MyButton : MonoBehaviour
 	
 	protected bool m_bTouchIn;
 	
-	void Update()
+	protected virtual void Update()
 	{
 		if(Input.touchCount > 0 && IsTouchClick(Input.GetTouch(0)))
 		{

@@ -8,6 +8,11 @@ public class MyButtonForCalTime : MyButton
 {
 	private float touchTime;
 	
+	// No click of its own each frame: MyUpdate reads the touches.
+	protected override void Update()
+	{
+	}
+	
 	public void MyUpdate()
 	{
 		for(int i = 0; i < Input.touchCount; i++)

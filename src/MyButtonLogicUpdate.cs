@@ -5,6 +5,11 @@ using UnityEngine;
 /// </summary>
 public class MyButtonLogicUpdate : MyButton
 {
+	// No click of its own each frame: MyUpdate reads the touches.
+	protected override void Update()
+	{
+	}
+	
 	public void MyUpdate()
 	{
 		for(int i = 0; i < Input.touchCount; i++)

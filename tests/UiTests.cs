@@ -48,11 +48,18 @@ public class UiTests
 		Assert.Contains("ExitNo: [ExitNo]", exit);
 		Assert.Equal(exit, Game.Run("tap League"));	// the menu's buttons are off under the dialog
 
-		Assert.DoesNotContain("ExitNo", Game.Run("tap ExitNo"));
-		Game.Run("key Escape");	// a second time: its buttons were turned off as it closed
-		Assert.DoesNotContain("ExitNo", Game.Run("tap ExitNo"));
-		Assert.DoesNotContain("League", Game.Run("tap League"));
-		Assert.Equal((int)GameMode.GM_Club, PlayerPrefs.GetInt("CurrentSelectWhichGameMode", -1));
+		// Escape closes it, and No; the menu's buttons are back each time.
+		foreach (string close in new[] { "key Escape", "tap ExitNo" })
+		{
+			Assert.DoesNotContain("ExitNo", Game.Run(close));
+			Assert.Contains("ExitNo", Game.Run("key Escape"));
+			Game.Run(close);
+			Assert.DoesNotContain("League", Game.Run("tap League"));
+			Assert.Equal((int)GameMode.GM_Club, PlayerPrefs.GetInt("CurrentSelectWhichGameMode", -1));
+			PlayerPrefs.SetInt("CurrentSelectWhichGameMode", -1);
+			Assert.Contains("League", Send("NULL", "Show_UIMainMenu"));
+			Game.Run("key Escape");
+		}
 		Assert.Empty(Host.Errors);
 	}
 

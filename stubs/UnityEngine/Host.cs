@@ -172,11 +172,14 @@ namespace UnityEngine
 				IEnumerator e = Send(mb, "Start", null) as IEnumerator;
 				if (e != null) StartCoroutine(mb, e);
 			}
+			// Newest first; a behaviour turned on during this pass is first updated next frame.
+			List<MonoBehaviour> updating = new List<MonoBehaviour>();
 			foreach (Component c in all)
 			{
 				MonoBehaviour mb = c as MonoBehaviour;
-				if (mb != null && mb.started && Runs(mb)) Send(mb, "Update", null);
+				if (mb != null && mb.started && Runs(mb)) updating.Insert(0, mb);
 			}
+			foreach (MonoBehaviour mb in updating) if (Runs(mb)) Send(mb, "Update", null);
 			foreach (Routine r in routines.ToArray())
 				if (routines.Contains(r) && Ready(r)) Step(r);
 			foreach (Component c in all)
