@@ -228,10 +228,18 @@ public class AndroidUnityInteract : MonoBehaviour {
 	}
 
 	public static void  PlayUnityAds (MoneyType type) {
+		// Kept for UnityPlayerdFinished, which pays the reward when the host reports the ad watched.
+		unityAdsType = type;
+		//Adjust
+		if(isDebugMode)
+			return;
+		//-----------------
+		if(currentActivity!=null)
+			currentActivity.Call("PlayUnityAds");
 	}
 	
     public static bool  IsUnityAdsReady () {
-		return false;
+		return BillingManager.isUnityAdsReady;
 	}
 
 	public static bool CanShowAdsVersion()

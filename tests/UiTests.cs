@@ -226,9 +226,13 @@ public class UiTests
 		BillingManager.instance.onPurcaseSuccess("football_points_2");
 		Assert.Contains("MyCoins: 700\nMyPoints: 33\n", Game.Run("frames 1"));
 		BillingManager.instance.onPurcaseSuccess("football_gold_1");
-		AndroidUnityInteract.unityAdsType = MoneyType.Golds;
+		AndroidUnityInteract.PlayUnityAds(MoneyType.Points);
 		BillingManager.instance.UnityPlayerdFinished();
-		Assert.Contains("MyCoins: 1720\nMyPoints: 33\n", Game.Run("frames 1"));
+		Assert.Contains("MyCoins: 1700\nMyPoints: 34\n", Game.Run("frames 1"));
+		Assert.False(AndroidUnityInteract.IsUnityAdsReady());
+		BillingManager.instance.UnityAdsReady();
+		Assert.True(AndroidUnityInteract.IsUnityAdsReady());
+		BillingManager.isUnityAdsReady = false;
 		Assert.Empty(Host.Errors);
 	}
 
