@@ -57,8 +57,9 @@ public class UI_InputJoystickController : MonoBehaviour
 
 	protected void ShowHighlight()
 	{
-		Vector3 pos = buttons[currentIndex].transform.position;
-		transform.position = new Vector3(pos.x, pos.y, transform.position.z);
+		// Where the button is seen: its screen rect through the camera that draws it, as IsPosIn reads it.
+		Rect r = buttons[currentIndex].MainGUITexture.GetScreenRect(buttons[currentIndex].renderCam);
+		transform.position = new Vector3((r.x + r.width * 0.5f) / Screen.width, (r.y + r.height * 0.5f) / Screen.height, transform.position.z);
 	}
 
 	protected virtual bool CanSelect(MyButton bt)
