@@ -88,6 +88,9 @@ public static class FootballScene
 		}
 		
 		new GameObject("GamePlayingUIControl").AddComponent<GamePlayingUIControl>();
+		new GameObject("FrameRate").AddComponent<CalculateFrameRadio>();
+		UI_GameOver_Test over = new GameObject("UI_GameOver_Test").AddComponent<UI_GameOver_Test>();
+		over.bt_Exit = Scenes.Button(over.transform, "Exit", 0.94f, 0.92f, 0.1f, 0.1f);
 	}
 	
 	static Player MakePlayer(string name, Vector3 pos, float x)

@@ -63,7 +63,7 @@ public static class Scenes
 		return t;
 	}
 
-	static MyButton Button(Transform parent, string name, float x, float y, float w, float h)
+	public static MyButton Button(Transform parent, string name, float x, float y, float w, float h)
 	{
 		GUITexture t = Tex(parent, name, x, y, w, h);
 		MyButton b = t.gameObject.AddComponent<MyButton>();

@@ -272,8 +272,10 @@ public class UiTests
 		Assert.Equal(0.5f, right.position.x, 3);
 		try
 		{
-			Assert.Contains("btButtonA", Game.Run("tap Play"));
+			Assert.Matches("FrameRate: [1-9][0-9]*\nExit: \\[Exit\\](.|\n)*btButtonA", Game.Run("tap Play"));
 			Assert.NotNull(SoccerPitch.GetInstance());
+			Game.Run("tap Exit");
+			Assert.True(Host.QuitRequested);
 		}
 		finally
 		{
@@ -284,7 +286,7 @@ public class UiTests
 	[Fact]
 	public void TvModeMovesAHighlightAndAClicks()
 	{
-		Game.Start();
+		Game.Start(Played);
 		AndroidUnityInteract.IsTVModeGame = true;
 		try
 		{
@@ -298,6 +300,12 @@ public class UiTests
 			Game.Run("key UpArrow");
 			Assert.DoesNotContain("League", Game.Run("key JoystickButton0"));
 			Assert.Equal((int)GameMode.GM_Country, PlayerPrefs.GetInt("CurrentSelectWhichGameMode", -1));
+			// A training card, drawn by the list camera: the highlight lies on it as seen on screen.
+			Send("Hide_UIMainMenu", "Show_Store");
+			Game.Run("key JoystickButton0");
+			for (int i = 0; i < 3; i++) Game.Run("key RightArrow");	// past the three tabs
+			Vector3 h = Host.Find("StoreHighlight").transform.position;
+			Assert.True(Host.Find("BuyCard0").GetComponent<MyButton>().IsPosIn(new Vector2(h.x * Screen.width, h.y * Screen.height)));
 		}
 		finally
 		{
