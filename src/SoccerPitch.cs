@@ -52,6 +52,14 @@ public partial class SoccerPitch : MonoBehaviour
 	void Awake()
 	{
 		instance = this;
+		// A match records afresh; a replay reads the recorded header results from their start.
+		if(!isPlayingBack)
+		{
+			Test.testInputLitJson.Clear();
+			Test.testBallLitJson.Clear();
+			SaveDataRelativeToBody.boolData.Clear();
+		}
+		SaveDataRelativeToBody.currentBoolIndex = 0;
 		PlayerData.rockPara = new RockPara();
 		m_dSoccerPitchData.inputEntity = new InputEntity();
 		m_dSoccerPitchData.m_pRedTeam = new SoccerTeam(this, team_color.red, team_region.right, redPlayers);
@@ -81,7 +89,7 @@ public partial class SoccerPitch : MonoBehaviour
 		{
 			m_dSoccerPitchData.inputEntity.MyUpdate();
 		}
-		if(enablePlayingBack)
+		if(enablePlayingBack && !isPlayingBack)
 		{
 			Test.testInputLitJson.Add(new InputSaveDataJson());
 			Test.testBallLitJson.Add(new BallPos(ball.GetPosition(), ball.GetVelocity()));

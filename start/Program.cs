@@ -7,6 +7,8 @@ using UnityEngine;
 /// Settings (args `key=value`, else environment variables GAME_PREFS, GAME_WIDTH, GAME_HEIGHT,
 /// GAME_SETTLE): prefs (PlayerPrefs file, default ./playerprefs.txt), width, height (screen
 /// pixels, default 800 x 480), settle (frames run after each command, default 60).
+/// `replay` plays the host's part of the replay: the match's recording (taken at a height of 610 or
+/// more) saved as JSON, read back and played from the match's first frame.
 /// </summary>
 public static class Program
 {
@@ -69,7 +71,7 @@ public static class Program
 	/// <summary>
 	/// Runs one command and the frames it needs; returns an error text, or null.
 	/// frames N | tap OBJECT | drag X0 Y0 X1 Y1 [N] | hold OBJECT N | key NAME | send HIDE SHOW |
-	/// ball X Y Z VX VY VZ | quit
+	/// ball X Y Z VX VY VZ | replay | quit
 	/// </summary>
 	public static string Run(string line)
 	{
@@ -116,6 +118,12 @@ public static class Program
 				FootballScene.SetBall(new Vector3(F(w[1]), F(w[2]), F(w[3])), new Vector3(F(w[4]), F(w[5]), F(w[6])));
 				Host.RunFrames(1);
 				return null;
+			case "replay":
+				Test.GetInstance().WriteInputPoolToLitJson();
+				Test.GetInstance().ResumeInputPool();
+				SoccerPitch.isPlayingBack = true;
+				Application.LoadLevelAsync("football");
+				break;
 			case "quit":
 				Application.Quit();
 				return null;

@@ -15,13 +15,9 @@ public class MatchTests : System.IDisposable
 		FootballScene.BallVelocity = Vector3.zero;
 		GameLoadingControl.loadingWhichScene = LoadGameScene.Loading_UI;
 		SoccerPitchData.lastTouchTheSoccerTeam = team_color.red;
+		Host.ScreenHeight = 480;
 		SoccerPitch.enablePlayingBack = false;
 		SoccerPitch.isPlayingBack = false;
-		Test.testInputLitJson.Clear();
-		Test.testBallLitJson.Clear();
-		Test.currentInputListIndex = Test.currentBallListIndex = 0;
-		SaveDataRelativeToBody.boolData.Clear();
-		SaveDataRelativeToBody.currentBoolIndex = 0;
 	}
 
 	/// <summary>The match as the kits screen's Play starts it: the loading scene with Loading_Playing.</summary>
@@ -329,29 +325,31 @@ public class MatchTests : System.IDisposable
 	}
 
 	[Fact]
-	public void Replay_RecordsInputAndBallWhileEnabled_PlaysThemBackInsteadOfTheTouches()
+	public void Replay_TheStartSavesTheMatchAsJsonAndPlaysItFromItsFirstFrame_NotTheLiveTouches()
 	{
+		// At 720 px high the match records; a drag and a headed corner.
+		Host.ScreenHeight = 720;
 		SoccerPitch p = StartMatch();
-		Vector3 start = User(p).Pos();
-		p.Ball().SetVelocity(new Vector3(0, 6, 4));
-		SoccerPitch.enablePlayingBack = true;
 		Game.Run("drag 100 100 200 200 30");
-		SoccerPitch.enablePlayingBack = false;
+		Send(team_color.blue, "-15 0.11 5 0 0 25");
+		Game.Run("frames 40");
+		Game.Run("tap btButtonA");
+		Game.Run("frames 200");
 		Vector3 recordedUser = User(p).Pos(), recordedBall = SoccerBall.Pos();
-		// Began, Moved, 30 Stationary, Ended and the 60 frames after.
-		Assert.Equal(93, Test.testInputLitJson.Count);
-		Assert.Equal(93, Test.testBallLitJson.Count);
-		Assert.True(Test.testInputLitJson[0].isFirstTouchTheRock && Test.testInputLitJson[5].isMoveTouchTheRock);
-		Assert.NotEqual(start, recordedUser);
+		int frames = Test.testInputLitJson.Count;
+		Assert.Equal(new List<bool> { true }, SaveDataRelativeToBody.boolData);
 
-		p = StartMatch();
-		Assert.Equal(start, User(p).Pos());
-		SoccerPitch.isPlayingBack = true;
-		// The live stick goes the other way; the recorded one is played.
+		Game.Run("replay");
+		Assert.StartsWith("[{\"hasTouched\":", PlayerPrefs.GetString("JsonInputTxtName"));
+		p = SoccerPitch.GetInstance();
+		// The live stick goes the other way; the recorded one is played, nothing is recorded.
 		Game.Run("drag 200 200 100 100 30");
+		Game.Run("frames " + (frames - 60 - 93));
+		Assert.Equal(frames, Test.currentInputListIndex);
+		Assert.Equal(frames, Test.testInputLitJson.Count);
 		Assert.Equal(recordedUser, User(p).Pos());
 		Assert.Equal(recordedBall, SoccerBall.Pos());
-		Assert.Equal(93, Test.currentInputListIndex);
+		Assert.Equal(1, SaveDataRelativeToBody.currentBoolIndex);
 	}
 
 	/// <summary>The stick is the touch that began in the left half, wherever it goes.</summary>
