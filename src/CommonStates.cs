@@ -267,7 +267,10 @@ internal class CommonKickOut : CommonRunToStandPos {
 	}
 }
 
-internal class CommonOppoentKickOut : CommonRunToStandPos {
+/// <summary>
+/// The scorers wait for the kick-off on their defending spots, as the NotReserve states place them.
+/// </summary>
+internal class CommonOppoentKickOut : CommonReserve {
 	static CommonOppoentKickOut instance;
 	CommonOppoentKickOut() {
 	}

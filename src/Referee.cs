@@ -5,7 +5,7 @@ using MyControlPlayerStates;
 /// The referee: a ball that leaves the pitch is out of play until the restart's taker kicks it.
 /// Over a touch line it is a throw-in for the team that did not touch it last; over a goal line a
 /// corner if the defending team touched it last, else a goal kick. Between the posts under the bar
-/// it is a goal, which is not part of this program.
+/// it is a goal: the team that conceded kicks off from the centre spot (no score is kept).
 /// </summary>
 public partial class SoccerPitch
 {
@@ -30,11 +30,7 @@ public partial class SoccerPitch
 		m_bOutOfPlay = true;
 		SoccerBallData.m_vOutPos = ballPos;
 		float lineZ = ballPos.z < 0 ? GameRegion.pitchLeftBottom.z : GameRegion.pitchRightTop.z;
-		if(overGoalLine && VectorCal.LineIntersection3D(new Vector3(-GoalHalfWidth, 0, lineZ), new Vector3(GoalHalfWidth, GoalHeight, lineZ), ballPos, lastPos))
-		{
-			// A goal: play stays stopped, as scoring and the kick-off are not part of this program.
-			return;
-		}
+		bool goal = overGoalLine && VectorCal.LineIntersection3D(new Vector3(-GoalHalfWidth, 0, lineZ), new Vector3(GoalHalfWidth, GoalHeight, lineZ), ballPos, lastPos);
 		
 		SoccerTeam lastTouch = SoccerPitchData.lastTouchTheSoccerTeam == team_color.red ? GetRedTeam() : GetBlueTeam();
 		SoccerTeam other = lastTouch == GetRedTeam() ? GetBlueTeam() : GetRedTeam();
@@ -44,7 +40,14 @@ public partial class SoccerPitch
 		State<CenterBack> phase;
 		Vector3 spot;
 		CameraState cornerCamera = CameraState.follow_ball;
-		if(!overGoalLine)
+		if(goal)
+		{
+			// The scorers wait in OppoentKickOut.
+			serveTeam = defending;
+			phase = CenterBackStates.GameMiddleReserve.GetInstance();
+			spot = new Vector3(0, SoccerBall.Radius, 0);
+		}
+		else if(!overGoalLine)
 		{
 			phase = CenterBackStates.GameEdgeReserve.GetInstance();
 			spot = new Vector3(ballPos.x < 0 ? GameRegion.pitchLeftBottom.x : GameRegion.pitchRightTop.x, SoccerBall.Radius, ballPos.z);
@@ -86,7 +89,7 @@ public partial class SoccerPitch
 		{
 			if(player != userPlayer)
 			{
-				player.GetFSM().ChangeState(phase);
+				player.GetFSM().ChangeState(goal && player.Team() != serveTeam ? CenterBackStates.OppoentKickOut.GetInstance() : phase);
 			}
 		}
 		if(phase == CenterBackStates.GameCornerReserve.GetInstance())

@@ -171,19 +171,32 @@ public class MatchTests : System.IDisposable
 	}
 
 	[Fact]
-	public void GoalMouth_BetweenThePostsUnderTheBarIsNoRestart_OverTheBarIs()
+	public void GoalMouth_BetweenThePostsUnderTheBarIsAKickOff_OverTheBarAGoalKick()
 	{
 		SoccerPitch p = StartMatch();
 		Send(team_color.blue, "0 1 45 0 0 20");
-		Assert.True(p.m_bOutOfPlay);
-		Assert.Null(p.m_dSoccerPitchData.m_pServeTeam);
-		Assert.Null(Phase(p.redPlayers[0]));
-		Assert.False(FootballAudioControl.GetInstance().Whistle_Shoot.isPlaying);
-		Assert.True(SoccerBall.Pos().z > 52.5f);
+		Assert.Equal("GameMiddleReserve", Phase(p.redPlayers[0]));
 
 		p = StartMatch();
 		Send(team_color.blue, "0 4 45 0 0 20");
 		Assert.Same(p.GetRedTeam(), p.m_dSoccerPitchData.m_pServeTeam);
+	}
+
+	[Fact]
+	public void Goal_TheConcedingTeamKicksOffFromTheCentre_ThenPlayGoesOn()
+	{
+		SoccerPitch p = StartMatch();
+		Send(team_color.blue, "0 1 45 0 0 20");
+		Assert.Same(p.GetRedTeam(), p.m_dSoccerPitchData.m_pServeTeam);
+		Near(new Vector3(0, SoccerBall.Radius, 0), SoccerBall.Pos(), 0.01f);
+		Assert.Equal("OppoentKickOut", Phase(p.bluePlayers[1]));
+		Assert.True(FootballAudioControl.GetInstance().Whistle_Shoot.isPlaying);
+		Game.Run("frames 120");
+		Assert.False(p.m_bOutOfPlay);
+		Assert.Equal(team_color.red, SoccerPitchData.lastTouchTheSoccerTeam);
+		Assert.NotEqual(Vector3.zero, p.Ball().GetVelocity());
+		Send(team_color.red, "30 0.11 -5 20 0 0");
+		Assert.Same(p.GetBlueTeam(), p.m_dSoccerPitchData.m_pServeTeam);
 	}
 
 	// ---- the rules under them ----
