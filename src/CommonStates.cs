@@ -85,7 +85,12 @@ internal class CommonReserve : CommonRunToStandPos {
 			MyPlayerBase receiver = player.Pitch().GetNearestAIPlayer(player.Team(), SoccerBall.Pos(), player);
 			body.HitBall(player.Team().GetSpeedToReceiverWhenCornerServe(SoccerBall.Pos(), receiver.Pos(), player));
 			player.Team().SetReceiver(receiver);
-			MessageDispatcher.GetInstance().DispatchMsg(player.ID(), receiver.ID(), MessageType.Msg_GameCorenerReceiveBall);
+			// A goal kick's receiver is stopped by PlayerCollider when the ball reaches him.
+			if (this == CommonGameGoalReserve.GetInstance()) {
+				((CenterBack)receiver).GetFSM().ChangeState(CenterBackStates.GameGoalRunToReceiveBall.GetInstance());
+			} else {
+				MessageDispatcher.GetInstance().DispatchMsg(player.ID(), receiver.ID(), MessageType.Msg_GameCorenerReceiveBall);
+			}
 			MessageDispatcher.GetInstance().DispatchMsg(player.ID(), player.Pitch().m_dSoccerPitchData.pitchEntity.ID(), MessageType.Msg_HasKickedOff);
 		}
 	}

@@ -14,6 +14,11 @@ public class PlayerCollider : MonoBehaviour {
 	void OnCollisionEnter (Collision collision) 
 	{
 		SoccerPitchData.lastTouchTheSoccerTeam = Myself.m_player.Team().Color();
+		// A goal kick's receiver stops when the ball reaches him.
+		if(((CenterBack)Myself.m_player).GetFSM().GetCurrentState() == CenterBackStates.GameGoalRunToReceiveBall.GetInstance())
+		{
+			MessageDispatcher.GetInstance().DispatchMsg(Myself.m_player.ID(), Myself.m_player.ID(), MessageType.Msg_GameGoalStopRun);
+		}
 	}
 	
 }

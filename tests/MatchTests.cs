@@ -154,6 +154,16 @@ public class MatchTests : System.IDisposable
 		Assert.Equal("RunWithoutBall", UserState(p));
 		Game.Run("frames 300");
 		Assert.False(p.m_bOutOfPlay);
+		// The pass's receiver runs to receive it; the ball reaching him while he runs stops him.
+		Player receiver = p.GetRedTeam().m_dSoccerTeamData.m_pReceiver.m_dMyPlayerBaseData.m_pPlayer;
+		Assert.Equal("GameGoalRunToReceiveBall", Phase(receiver));
+		receiver.SetCurrentRunMode(run_mode.Seek, receiver.Pos() + new Vector3(10, 0, 0));
+		Host.RunFrames(5);
+		p.Ball().SetPosition(receiver.Pos());
+		Host.RunFrames(1);
+		Vector3 stopped = receiver.Pos();
+		Host.RunFrames(30);
+		Assert.Equal(stopped, receiver.Pos());
 
 		// Over blue's own line off blue: red's corner; the user waits until red's taker kicks.
 		Send(team_color.blue, "20 0.11 -40 0 0 -20");
