@@ -177,9 +177,9 @@ namespace UnityEngine
 			foreach (Component c in all)
 			{
 				MonoBehaviour mb = c as MonoBehaviour;
-				if (mb != null && mb.started && Runs(mb)) updating.Insert(0, mb);
+				if (mb != null && mb.started && Runs(mb)) updating.Add(mb);
 			}
-			foreach (MonoBehaviour mb in updating) if (Runs(mb)) Send(mb, "Update", null);
+			for (int i = updating.Count - 1; i >= 0; i--) if (Runs(updating[i])) Send(updating[i], "Update", null);
 			foreach (Routine r in routines.ToArray())
 				if (routines.Contains(r) && Ready(r)) Step(r);
 			foreach (Component c in all)
