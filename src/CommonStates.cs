@@ -85,14 +85,13 @@ internal class CommonReserve : CommonRunToStandPos {
 			MyPlayerBase receiver = player.Pitch().GetNearestAIPlayer(player.Team(), SoccerBall.Pos(), player);
 			body.HitBall(player.Team().GetSpeedToReceiverWhenCornerServe(SoccerBall.Pos(), receiver.Pos(), player));
 			player.Team().SetReceiver(receiver);
-			// A goal kick's receiver is stopped by PlayerCollider when the ball reaches him.
-			if (this == CommonGameGoalReserve.GetInstance()) {
-				((CenterBack)receiver).GetFSM().ChangeState(CenterBackStates.GameGoalRunToReceiveBall.GetInstance());
-			} else {
-				MessageDispatcher.GetInstance().DispatchMsg(player.ID(), receiver.ID(), MessageType.Msg_GameCorenerReceiveBall);
-			}
+			TellReceiver(player, receiver);
 			MessageDispatcher.GetInstance().DispatchMsg(player.ID(), player.Pitch().m_dSoccerPitchData.pitchEntity.ID(), MessageType.Msg_HasKickedOff);
 		}
+	}
+
+	protected virtual void TellReceiver(MyPlayerBase player, MyPlayerBase receiver) {
+		MessageDispatcher.GetInstance().DispatchMsg(player.ID(), receiver.ID(), MessageType.Msg_GameCorenerReceiveBall);
 	}
 }
 
@@ -164,6 +163,11 @@ internal class CommonGameGoalReserve : CommonReserve {
 	}
 	public static CommonGameGoalReserve GetInstance() {
 		return instance ?? (instance = new CommonGameGoalReserve());
+	}
+
+	// The receiver runs in GameGoalRunToReceiveBall; PlayerCollider stops him when the ball reaches him.
+	protected override void TellReceiver(MyPlayerBase player, MyPlayerBase receiver) {
+		((CenterBack)receiver).GetFSM().ChangeState(CenterBackStates.GameGoalRunToReceiveBall.GetInstance());
 	}
 }
 
