@@ -262,16 +262,16 @@ public class UI_FixtureItemList : MonoBehaviour
 			switch(uniformMoveState)
 			{
 			case MoveTopDownState.Move_Top:
-				MoveAll(0,listItemPara.MoveSpeed * Time.deltaTime,0);
-				if(this.transform.position.y > listItemPara.MaxY)
+				MoveAll(0,-listItemPara.MoveSpeed * Time.deltaTime,0);
+				if(this.transform.position.y < listItemPara.MaxY)
 				{
 					MoveAll(0,listItemPara.MaxY-this.transform.position.y,0);
 					beginUniformRunTrigger = false;
 				}
 				break;
 			case MoveTopDownState.Move_Down:
-				MoveAll(0,-listItemPara.MoveSpeed * Time.deltaTime,0);
-				if(this.transform.position.y < listItemPara.MinY)
+				MoveAll(0,listItemPara.MoveSpeed * Time.deltaTime,0);
+				if(this.transform.position.y > listItemPara.MinY)
 				{
 					MoveAll(0,listItemPara.MinY-this.transform.position.y,0);
 					beginUniformRunTrigger = false;

@@ -20,7 +20,7 @@ public class UI_StandingItemList : MonoBehaviour {
 	private Vector3 touchEndPosition = Vector3.zero;
 	
 	private Vector3 accSpeed = Vector3.zero;
-	private Vector3 acc = Vector3.zero;
+	private Vector3 acc = new Vector3(0 , 0.5f , 0);
 	private float accTime;
 	private float accCurrentTime;
 	private MoveTopDownState uniformMoveState;
@@ -220,17 +220,17 @@ public class UI_StandingItemList : MonoBehaviour {
 			case MoveTopDownState.Move_Top :
 				// Moves at a fixed speed toward the edge, then corrects the last step so it lands
 				// exactly on MaxY.
-				MoveAll(0 , listItemPara.MoveSpeed * Time.deltaTime , 0);
+				MoveAll(0 , -listItemPara.MoveSpeed * Time.deltaTime , 0);
 				//判断是否超过边界，超过则回弹
-				if(transform.position.y > listItemPara.MaxY){
+				if(transform.position.y < listItemPara.MaxY){
 					MoveAll(0 , listItemPara.MaxY - transform.position.y , 0);
 					beginUniformRunTrigger = false;
 				}
 				break;
 			case MoveTopDownState.Move_Down :
-				MoveAll(0 , -listItemPara.MoveSpeed * Time.deltaTime , 0);
+				MoveAll(0 , listItemPara.MoveSpeed * Time.deltaTime , 0);
 				//判断是否超过边界，超过则回弹
-				if(transform.position.y < listItemPara.MinY){
+				if(transform.position.y > listItemPara.MinY){
 					MoveAll(0 , listItemPara.MinY - transform.position.y , 0);
 					beginUniformRunTrigger = false;
 				}

@@ -198,9 +198,9 @@ public class UI_Store_TrainingList : MonoBehaviour {
 					touchMovePos.x /= Screen.width;
 					touchMovePos.y /= Screen.height;
 					
-					// The tap is dropped only when the finger moved more than 5% of the screen on
-					// both axes. A straight vertical drag still keeps the tap alive.
-					if(Mathf.Abs(touchMovePos.x) > 0.05f && Mathf.Abs(touchMovePos.y) > 0.05f)
+					// The tap is dropped once the finger has moved more than 5% of the screen on
+					// either axis, so a scroll buys nothing.
+					if(Mathf.Abs(touchMovePos.x) > 0.05f || Mathf.Abs(touchMovePos.y) > 0.05f)
 					{
 						//表示此次 可能是 一次滚动UI
 						isTouchingPlayerItemButton = false;
@@ -284,8 +284,8 @@ public class UI_Store_TrainingList : MonoBehaviour {
 			switch(uniformMoveState)
 			{
 				case MoveTopDownState.Move_Top :
-					MoveAll(0,listItemPara.MoveSpeed * Time.deltaTime,0);
-					if(transform.position.y > listItemPara.MaxY)
+					MoveAll(0,-listItemPara.MoveSpeed * Time.deltaTime,0);
+					if(transform.position.y < listItemPara.MaxY)
 					{
 						MoveAll(0,listItemPara.MaxY - transform.position.y,0);
 						beginUniformRunTrigger = false;
@@ -293,8 +293,8 @@ public class UI_Store_TrainingList : MonoBehaviour {
 					break;
 					
 				case MoveTopDownState.Move_Down :
-					MoveAll(0,-listItemPara.MoveSpeed * Time.deltaTime,0);
-					if(transform.position.y < listItemPara.MinY)
+					MoveAll(0,listItemPara.MoveSpeed * Time.deltaTime,0);
+					if(transform.position.y > listItemPara.MinY)
 					{
 						MoveAll(0,listItemPara.MinY - transform.position.y,0);
 						beginUniformRunTrigger = false;

@@ -34,6 +34,21 @@ public class UiTests
 		return text.Split(part).Length - 1;
 	}
 
+	// A touch from p, moved up by dy in n steps and released there, a frame each, with no settle.
+	static void Swipe(Vector2 p, float dy, int n)
+	{
+		Host.AddTouch(TouchPhase.Began, p, Vector2.zero);
+		Host.RunFrames(1);
+		for (int i = 0; i < n; i++)
+		{
+			p.y += dy / n;
+			Host.AddTouch(TouchPhase.Moved, p, new Vector2(0, dy / n));
+			Host.RunFrames(1);
+		}
+		Host.AddTouch(TouchPhase.Ended, p, Vector2.zero);
+		Host.RunFrames(1);
+	}
+
 	// ---- issue 3: screen plumbing ----
 
 	[Fact]
@@ -157,6 +172,16 @@ public class UiTests
 		string shortOf = Game.Run("tap BuyCard2");
 		Assert.Contains("MyPoints: 1", shortOf);
 		Assert.Contains("PointsAmount0", shortOf);
+		// A scroll that begins on a card and ends on it, the list held past its end, buys nothing.
+		Game.Run("tap TabTraining");
+		for (int i = 0; i < 4; i++)
+		{
+			Game.Run("drag 400 70 400 350");
+		}
+		Vector2 card;
+		Program.Centre("BuyCard12", out card);
+		Swipe(card, 120, 4);
+		Assert.InRange(Host.Find("TrainingList").transform.position.y, 0.9f, 1.2f);	// gliding back
 
 		Game.Start(Saved());
 		Assert.Contains("MyCoins: 450\nMyPoints: 1\n", Send("Hide_UIMainMenu", "Show_Store"));
@@ -182,8 +207,10 @@ public class UiTests
 		Transform list = Host.Find("FixtureList").transform;
 		Game.Run("drag 400 100 400 400");
 		Assert.Equal(1.875f, list.position.y, 3);	// 3 x the drag's share of the screen
-		Game.Run("drag 400 100 400 400");
-		Assert.Equal(2.76f, list.position.y, 3);	// past the last row it glides back
+		Swipe(new Vector2(400, 100), 300, 1);
+		Assert.InRange(list.position.y, 3f, 3.7f);	// past the last row it glides back
+		Game.Run("frames 60");
+		Assert.Equal(2.76f, list.position.y, 3);
 		Game.Run("drag 400 400 400 100");
 		Game.Run("drag 400 400 400 100");
 		Assert.Equal(0f, list.position.y, 3);
@@ -201,6 +228,11 @@ public class UiTests
 		Assert.Contains("\nRank: 2\nArrowDown: [ArrowDown]\nRankChange: 1\nFlag: [Ashford]\nClub: Ashford\nW: 1\nD: 0\nL: 1\nGD: 1\nPts: 3\n", table);
 		Assert.Contains("RowBack: [RowBack]\nRank: 3\nRankChange: \nFlag: [Brookvale]\nClub: Brookvale\nW: 0\nD: 1\nL: 1\nGD: -2\nPts: 1\n", table);
 		Assert.Contains("Rank: 32\nRankChange: \nFlag: [Harrowgate]", table);
+		Transform list = Host.Find("StandingList").transform;
+		Swipe(new Vector2(400, 300), -100, 1);
+		Assert.InRange(list.position.y, -0.6f, -0.1f);	// past the first row it glides back
+		Game.Run("frames 60");
+		Assert.Equal(0f, list.position.y, 3);
 		Assert.DoesNotContain("Rank", Game.Run("tap StandingBack"));
 	}
 
