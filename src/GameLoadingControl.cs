@@ -97,7 +97,7 @@ public class GameLoadingControl : MonoBehaviour
 		if (currentTime >= spiraling45AngleTime)
 		{
 			currentTime -= spiraling45AngleTime;
-			LoadingSpiraling.transform.RotateAroundLocal (new Vector3 (0, 0, 1.0f), -45.0f);
+			LoadingSpiraling.transform.RotateAroundLocal (new Vector3 (0, 0, 1.0f), -45.0f * Mathf.Deg2Rad);
 		}
 	}
 }
