@@ -35,8 +35,7 @@ public class UI_ChooseKits_Creator : MonoInstance<UI_ChooseKits_Creator>, UIBase
         {
             creator.destroyUI();
         }
-        // This creator object stays active after Hide.
-        gameObject.active = true;
+        gameObject.active = false;
     }
 
     public void EnableButtons()

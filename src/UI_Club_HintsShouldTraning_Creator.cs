@@ -29,8 +29,7 @@ public class UI_Club_HintsShouldTraning_Creator : MonoInstance<UI_Club_HintsShou
         if( creator.willDestroy ) {
             creator.destroyUI();
         }
-        // This creator object stays active after Hide.
-        gameObject.active = true ;
+        gameObject.active = false ;
     }
 
     public void EnableButtons()

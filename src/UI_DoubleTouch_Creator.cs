@@ -25,7 +25,6 @@ public class UI_DoubleTouch_Creator : MonoInstance<UI_DoubleTouch_Creator>,UIBas
         if( creator.willDestroy ) {
             creator.destroyUI();
         }
-        // Unlike the other creators, this one deactivates itself on Hide.
         gameObject.active = false ;
     }
 

@@ -34,7 +34,7 @@ public class UI_Fixture_Creator : MonoInstance<UI_Fixture_Creator> ,UIBase
 		{
 			creator.destroyUI();
 		}
-		this.gameObject.active = true;
+		this.gameObject.active = false;
 		
 	}
 	

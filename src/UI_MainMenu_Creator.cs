@@ -31,7 +31,7 @@ public class UI_MainMenu_Creator : MonoInstance<UI_MainMenu_Creator>, UIBase
 		// The prefab is destroyed only if willDestroy was set after Show cleared it.
 		if(creator.willDestroy)
 			creator.destroyUI();
-        this.gameObject.active = true;
+        this.gameObject.active = false;
     }
 
     public void EnableButtons()

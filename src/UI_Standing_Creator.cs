@@ -29,7 +29,7 @@ public class UI_Standing_Creator : MonoInstance<UI_Standing_Creator> , UIBase {
 		if(creator.willDestroy){
 			creator.destroyUI();
 		}
-		this.gameObject.active = true;
+		this.gameObject.active = false;
 	}
 	
 	public void EnableButtons () {

@@ -26,7 +26,7 @@ public class UI_Store_Creator : MonoInstance<UI_Store_Creator> , UIBase {
 		if(creator.willDestroy){
 			creator.destroyUI();
 		}
-		this.gameObject.active = true;
+		this.gameObject.active = false;
 	}
 	
 	public void EnableButtons () {
