@@ -34,7 +34,7 @@ public class UiTests
 		return text.Split(part).Length - 1;
 	}
 
-	// A touch from p, moved up by dy in n steps and released there, a frame each, with no settle.
+	// A touch from p, moved by dy (up when positive) in n steps and released there, a frame each, with no settle.
 	static void Swipe(Vector2 p, float dy, int n)
 	{
 		Host.AddTouch(TouchPhase.Began, p, Vector2.zero);
