@@ -66,10 +66,10 @@ public class MatchTests : System.IDisposable
 		Assert.Equal(!attack, dump.Contains("nameSlide: Slide") && dump.Contains("nameSwitch: Switch"));
 	}
 
-	// ---- the jobs ----
+	// ---- the user ----
 
 	[Fact]
-	public void Issue6_StickMovesTheUserItsWayReleaseStopsHimLabelsFollowControl()
+	public void StickMovesTheUserItsWayReleaseStopsHimLabelsFollowControl()
 	{
 		SoccerPitch p = StartMatch();
 		Labels(Host.Dump(), true);
@@ -88,7 +88,7 @@ public class MatchTests : System.IDisposable
 	}
 
 	[Fact]
-	public void Issue7_BlueCornerTakenWithAThenHeadedByTheReceiver()
+	public void BlueCornerTakenWithAThenHeadedByTheReceiver()
 	{
 		SoccerPitch p = StartMatch();
 		// Through red0 (at z = 10) and over red's goal line wide of the post.

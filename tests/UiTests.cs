@@ -49,7 +49,7 @@ public class UiTests
 		Host.RunFrames(1);
 	}
 
-	// ---- issue 3: screen plumbing ----
+	// ---- screen plumbing ----
 
 	[Fact]
 	public void MainMenuOpensAfterTheFadeAndTheExitDialogGivesItsButtonsBack()
@@ -149,7 +149,7 @@ public class UiTests
 		Assert.Equal((int)GameMode.GM_Country, PlayerPrefs.GetInt("CurrentSelectWhichGameMode", -1));
 	}
 
-	// ---- issue 4: saved data ----
+	// ---- saved data ----
 
 	[Fact]
 	public void FirstStartSavesItsValuesAndSpentCoinsSurviveARestart()
@@ -216,7 +216,7 @@ public class UiTests
 		Assert.Equal(0f, list.position.y, 3);
 	}
 
-	// ---- issue 5: screens ----
+	// ---- screens ----
 
 	[Fact]
 	public void StandingsShowTheSavedTable()
@@ -346,7 +346,7 @@ public class UiTests
 		}
 	}
 
-	// ---- issue 8: the start ----
+	// ---- the start ----
 
 	[Fact]
 	public void StartReadsCommandsAndPrintsTheDump()
