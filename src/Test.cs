@@ -119,8 +119,8 @@ public class BallPos
 	/// </summary>
 	public void ResumBall(SoccerBall ball)
 	{
-		((Component)ball).transform.position = new Vector3( (float)positionX, (float)positionY, (float)positionZ);
-		((Component)ball).rigidbody.velocity = new Vector3( (float)velocityX, (float)velocityY, (float)velocityZ);
+		ball.transform.position = new Vector3( (float)positionX, (float)positionY, (float)positionZ);
+		ball.rigidbody.velocity = new Vector3( (float)velocityX, (float)velocityY, (float)velocityZ);
 	}
 	
 }
@@ -205,16 +205,16 @@ public class Test : MonoBehaviour
 	public void ResumeInputPool()
 	{
 		string str = PlayerPrefs.GetString(JsonInputTxtName);
-        testInputLitJson = (List<InputSaveDataJson>)JsonMapper.ToObject<List<InputSaveDataJson>>(str);
+        testInputLitJson = JsonMapper.ToObject<List<InputSaveDataJson>>(str);
 		
 		str = PlayerPrefs.GetString(JsonBallTxtName);
-        testBallLitJson = (List<BallPos>)JsonMapper.ToObject<List<BallPos>>(str);
+        testBallLitJson = JsonMapper.ToObject<List<BallPos>>(str);
 		
 		str = PlayerPrefs.GetString(JsonvRangeIntTxtName);
-        testRangeIntLitJson = (List<int>)JsonMapper.ToObject<List<int>>(str);
+        testRangeIntLitJson = JsonMapper.ToObject<List<int>>(str);
 
 		str = PlayerPrefs.GetString(JsonvRangeFloatTxtName);
-        testRangeFloatLitJson = (List<double>)JsonMapper.ToObject<List<double>>(str);
+        testRangeFloatLitJson = JsonMapper.ToObject<List<double>>(str);
 	}
 	
 	/// <summary>

@@ -248,7 +248,7 @@ public class UI_ChooseKitsChangeClothes : MonoBehaviour {
 		texture.pixelInset = srcRect;
 		texture.gameObject.transform.position = new Vector3(texture.gameObject.transform.position.x,
 			texture.gameObject.transform.position.y,
-			(float)ZLayerMax);
+			ZLayerMax);
 	}
 	
 	//设置为侧面状态
@@ -261,7 +261,7 @@ public class UI_ChooseKitsChangeClothes : MonoBehaviour {
 		
 		texture.gameObject.transform.position = new Vector3(texture.gameObject.transform.position.x,
 			                                                texture.gameObject.transform.position.y,
-			                                                (float)ZLayerMin);
+			                                                ZLayerMin);
 	}
 	
 	//插入移动状态

@@ -88,7 +88,6 @@ public class UI_Fixture : MonoInstance<UI_Fixture>, UIBase
 
     public bool IsShowing()
     {
-        bool tmp = true;
-        return gameObject.active == tmp;
+        return gameObject.active;
     }
 }

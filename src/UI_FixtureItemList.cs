@@ -59,13 +59,9 @@ public class UI_FixtureItemList : MonoBehaviour
 		listItemPara.MoveMaxYOffset = 0.2f;
 		
 		
-		int localPlayedNumber;
-		int currentClubModePlayedNmuber;
-		localPlayedNumber = GameData.ReadClubModePlayedSumNumber();
-		
 		// Played count wraps every 31, so after 31 matches the fixture list starts again with no
 		// scores shown.
-		currentClubModePlayedNmuber = localPlayedNumber % 31;
+		int currentClubModePlayedNmuber = GameData.ReadClubModePlayedSumNumber() % 31;
 	
 		// These reads fill the static GameData arrays used in the loop below and must run before
 		// it.
@@ -163,7 +159,7 @@ public class UI_FixtureItemList : MonoBehaviour
 				
 				// Drag delta is normalised by screen height so scroll speed is the same across
 				// resolutions.
-				float moveLittleScale = Input.GetTouch(0).deltaPosition.y/(float)Screen.height;
+				float moveLittleScale = Input.GetTouch(0).deltaPosition.y/Screen.height;
 				
 				if(Mathf.Abs(moveLittleScale) > 0)
 				{
@@ -224,7 +220,7 @@ public class UI_FixtureItemList : MonoBehaviour
 					// Fling speed in screen heights per second; e.g. half a screen in 0.25 s gives
 					// 2, above the threshold of 1.
 					float dragSpeedScale =
-					(Mathf.Abs(touchEndPosition.y-touchBeginPosition.y))/(float)Screen.height/touchTime;
+					(Mathf.Abs(touchEndPosition.y-touchBeginPosition.y))/Screen.height/touchTime;
 					
 					if(dragSpeedScale > 1.0f)
 					{

@@ -433,7 +433,7 @@ public class UI_MainMenu : MonoInstance<UI_MainMenu>, UIBase
         }
         else
         {
-            bt_Rate.buttonState = ButtonState.Disable; ;
+            bt_Rate.buttonState = ButtonState.Disable;
             MovieBack.texture = MovieBackTextures[1];
             MovieGold.texture = MovieGoldTextures[1];
         }
@@ -457,8 +457,7 @@ public class UI_MainMenu : MonoInstance<UI_MainMenu>, UIBase
 
     public bool IsShowing()
     {
-        bool retVal = true;
-        return (gameObject.active == retVal);
+        return gameObject.active;
     }
 
     /// <summary>

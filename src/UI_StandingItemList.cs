@@ -133,10 +133,10 @@ public class UI_StandingItemList : MonoBehaviour {
 		if(Input.touchCount > 0){
 			if(Input.GetTouch(0).phase == TouchPhase.Began){
 				//根据当前触摸的位置判断是否触摸到相机中展示图片的范围内
-				if(JudgeIfTouchInCamera((Vector3)Input.GetTouch(0).position)){
+				if(JudgeIfTouchInCamera(Input.GetTouch(0).position)){
 					touchTime = 0;
 					touchPictureArea = true;
-					touchBeginPosition = (Vector3)Input.GetTouch(0).position;
+					touchBeginPosition = Input.GetTouch(0).position;
 					beginAccRunTrigger = false;
 					beginUniformRunTrigger = false;
 				}
@@ -171,7 +171,7 @@ public class UI_StandingItemList : MonoBehaviour {
 			if(Input.GetTouch(0).phase == TouchPhase.Ended && touchPictureArea){
 				touchTime += Time.deltaTime;
 				touchPictureArea = false;
-				touchEndPosition = (Vector3)Input.GetTouch(0).position;
+				touchEndPosition = Input.GetTouch(0).position;
 				//首地断超边界越界回弹
 				if(transform.position.y > listItemPara.MaxY){
 					uniformMoveState = MoveTopDownState.Move_Top;
@@ -189,10 +189,9 @@ public class UI_StandingItemList : MonoBehaviour {
 					if(touchTime <= 0.1f){
 						touchTime = 0.1f;
 					}
-					float speed;
 					// Swipe speed is in screen heights per second: half the screen in 0.25 s gives
 					// 2.0.
-					speed = Mathf.Abs(touchEndPosition.y - touchBeginPosition.y) / Screen.height / touchTime;
+					float speed = Mathf.Abs(touchEndPosition.y - touchBeginPosition.y) / Screen.height / touchTime;
 					if(speed > 1.0f){
 						// A swipe of speed 2.0 upward starts at 0.5 + 2.0/10 = 0.7 units per
 						// second.

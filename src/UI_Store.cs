@@ -202,8 +202,7 @@ public class UI_Store : MonoInstance<UI_Store> , UIBase {
 	}
 	
 	public bool IsShowing () {
-		bool boolShow = true;
-		return (this.gameObject.active == boolShow);
+		return this.gameObject.active;
 	}
 
 	//处理游戏开始时的教程

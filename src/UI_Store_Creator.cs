@@ -11,15 +11,15 @@ public class UI_Store_Creator : MonoInstance<UI_Store_Creator> , UIBase {
 		creator.willDestroy = false;
 		// The prefab is made only once. Later shows reuse the same instance and refresh it through
 		// Show.
-		if(global::MonoInstance<UI_Store>.instance == null){
+		if(MonoInstance<UI_Store>.instance == null){
 			creator.createUI(transform, "UIPrefab/UI_Store");
 		}
-		global::MonoInstance<UI_Store>.instance.Show(this , renderCameraLayer2);
+		MonoInstance<UI_Store>.instance.Show(this , renderCameraLayer2);
 	}
 	
 	public void Hide () {
-		if(global::MonoInstance<UI_Store>.instance != null){
-			global::MonoInstance<UI_Store>.instance.Hide();
+		if(MonoInstance<UI_Store>.instance != null){
+			MonoInstance<UI_Store>.instance.Hide();
 		}
 		// The UI is destroyed only when willDestroy has been set since the last Show, which resets
 		// it to false.
@@ -30,20 +30,20 @@ public class UI_Store_Creator : MonoInstance<UI_Store_Creator> , UIBase {
 	}
 	
 	public void EnableButtons () {
-		if(global::MonoInstance<UI_Store>.instance != null){
-			global::MonoInstance<UI_Store>.instance.EnableButtons();
+		if(MonoInstance<UI_Store>.instance != null){
+			MonoInstance<UI_Store>.instance.EnableButtons();
 		}
 	}
 	
 	public void DisableButtons () {
-		if(global::MonoInstance<UI_Store>.instance != null){
-			global::MonoInstance<UI_Store>.instance.DisableButtons();
+		if(MonoInstance<UI_Store>.instance != null){
+			MonoInstance<UI_Store>.instance.DisableButtons();
 		}
 	}
 	
 	public bool IsShowing () {
-		if(global::MonoInstance<UI_Store>.instance != null){
-			return global::MonoInstance<UI_Store>.instance.IsShowing();
+		if(MonoInstance<UI_Store>.instance != null){
+			return MonoInstance<UI_Store>.instance.IsShowing();
 		}
 		return false;
 	}

@@ -259,7 +259,7 @@ public class UI_Store_TrainingList : MonoBehaviour {
 							else
 								acc.y = - Mathf.Abs(acc.y);
 							
-							accTime = (float)Mathf.Abs(accSpeed.y / acc.y);
+							accTime = Mathf.Abs(accSpeed.y / acc.y);
 							accCurrentTime = 0.0F;
 							
 							beginAccRunTrigger = true;

@@ -413,9 +413,7 @@ namespace CenterBackStates
 		/// everything.
 		/// </summary>
 		public override bool OnMessage(CenterBack fieldPlayer, Telegram telegram) {
-			MessageType msg = telegram.msg;
-			
-			switch (msg) {
+			switch (telegram.msg) {
 			// The stop message idles the player with a zero direction and returns true to mark it
 			// handled. Every other message falls through and reports false.
 			case MessageType.Msg_GameGoalStopRun: {

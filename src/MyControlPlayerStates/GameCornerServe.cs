@@ -207,10 +207,9 @@ namespace MyControlPlayerStates
                             // fixed when the wait ended, so the camera view at that moment decides
                             // the target.
                             player.m_dMyControlePlayerData.receiver = player.m_dMyControlePlayerData.controlPlayer.m_player.Team().GetReceiverWhenControlledCornerServe(player.m_dMyControlePlayerData.controlPlayer.m_player, player.m_dMyControlePlayerData.hitDir);
-                            Vector3 desPos;
                             // The ball is aimed at the receiver's position plus the taker's
                             // ballOffset, not at the receiver's head point.
-                            desPos = player.m_dMyControlePlayerData.receiver.Pos() + player.m_dMyControlePlayerData.ballOffset;
+                            Vector3 desPos = player.m_dMyControlePlayerData.receiver.Pos() + player.m_dMyControlePlayerData.ballOffset;
                             Vector3 speed = player.m_dMyControlePlayerData.controlPlayer.m_player.Team().GetSpeedToReceiverWhenCornerServe(SoccerBall.Pos(), desPos, player.m_dMyControlePlayerData.controlPlayer.m_player);
                             player.m_dMyControlePlayerData.controlPlayer.HitBall(speed);
 
