@@ -81,15 +81,15 @@ public class AndroidUnityInteract : MonoBehaviour {
 		return false;
 	}
 
-    public static void disableFeatureScreen(string GG)
+    public static void disableFeatureScreen(string markers)
     {
         // Both markers may appear in one string, in which case both host screens are requested.
-        if (GG.Contains("RR"))
+        if (markers.Contains("RR"))
         {
 			if(currentActivity!=null)
 				currentActivity.Call("ShowRRemove");   
         }
-        if (GG.Contains("XX"))
+        if (markers.Contains("XX"))
         {
 			if(currentActivity!=null)
 				currentActivity.Call("ShowXTADS");   

@@ -21,32 +21,32 @@ public class SystemStartSetUp : MonoBehaviour {
 	
 	void  Awake ()
 	{
-		ScreenSize isScreenSize;
+		ScreenSize screenSize;
 		// Bands by pixel height: under 300 is mini, 300–399 small, 400–609 middle, 610–1000 large
 		// (1000 itself counts as large), and over 1000 very large. For example, 720 gives large
 		// and 1080 gives very large.
 		if(Screen.height < 300)
 		{
-			isScreenSize = ScreenSize.SIZE_MINI;
+			screenSize = ScreenSize.SIZE_MINI;
 		}
 		else if(Screen.height < 400)
 		{
-			isScreenSize = ScreenSize.SIZE_SMALL;
+			screenSize = ScreenSize.SIZE_SMALL;
 		}
 		else if(Screen.height < 610)
 		{
-			isScreenSize = ScreenSize.SIZE_MIDDLE;
+			screenSize = ScreenSize.SIZE_MIDDLE;
 		}
 		else if(Screen.height > 1000)
 		{
-			isScreenSize = ScreenSize.SIZE_VERY_LARGE;
+			screenSize = ScreenSize.SIZE_VERY_LARGE;
 		}
 		else
 		{
-			isScreenSize = ScreenSize.SIZE_LARGE;
+			screenSize = ScreenSize.SIZE_LARGE;
 		}
 		
-	    switch(isScreenSize)
+	    switch(screenSize)
 		{
 		case ScreenSize.SIZE_MINI:
 			QualitySettings.blendWeights = BlendWeights.OneBone;

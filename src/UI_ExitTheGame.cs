@@ -34,7 +34,7 @@ public class UI_ExitTheGame : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-        MyHidee();
+        HandleButtons();
 	}
 	
 	/// <summary>
@@ -89,7 +89,7 @@ public class UI_ExitTheGame : MonoBehaviour {
         AndroidUnityInteract.hideFullScreenSmall();
 	}
 	
-	public void MyHidee()
+	public void HandleButtons()
 	{
 		if(btNo_NotShowing.isClick || Input.GetKeyDown(KeyCode.Escape))
 		{

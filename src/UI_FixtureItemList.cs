@@ -59,9 +59,9 @@ public class UI_FixtureItemList : MonoBehaviour
 		listItemPara.MoveMaxYOffset = 0.2f;
 		
 		
-		// Played count wraps every 31, so after 31 matches the fixture list starts again with no
-		// scores shown.
-		int currentClubModePlayedNmuber = GameData.ReadClubModePlayedSumNumber() % 31;
+		// Played count wraps every ItemNumber (31), so after 31 matches the fixture list starts again
+		// with no scores shown.
+		int currentClubModePlayedNmuber = GameData.ReadClubModePlayedSumNumber() % listItemPara.ItemNumber;
 	
 		// These reads fill the static GameData arrays used in the loop below and must run before
 		// it.
@@ -117,10 +117,10 @@ public class UI_FixtureItemList : MonoBehaviour
 
 				
 			
-			// Lays items four per row: column i%4, row i/4 going downward from StartPostion.
+			// Lays items XItemNumber (four) per row, going downward from StartPostion.
 			uiFixtureItemList[i].transform.position = 
-			new Vector3(listItemPara.StartPostion.x+ listItemPara.XSpacing * (i%4),
-			            listItemPara.StartPostion.y-listItemPara.YSpacing*(i/4),
+			new Vector3(listItemPara.StartPostion.x+ listItemPara.XSpacing * (i%listItemPara.XItemNumber),
+			            listItemPara.StartPostion.y-listItemPara.YSpacing*(i/listItemPara.XItemNumber),
 			            uiFixtureItemList[i].transform.position.z);
 		}
 	}

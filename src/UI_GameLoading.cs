@@ -73,7 +73,7 @@ public class UI_GameLoading : MonoBehaviour
 		// Starts fully transparent so the appear animation fades in from nothing.
 		LoadingBackground.color = new Color(0.5f,0.5f,0.5f,0);
 		
-		LoadingBackground.animation["UI_TextureAppear"].speed = 0.5f;
+		LoadingBackground.animation["UI_TextureAppear"].speed = speed;
 		LoadingBackground.animation.Play("UI_TextureAppear");
 		
 		gameLoadingState = GameLoadingState.Showing;

@@ -103,8 +103,8 @@ public class UI_Store_TrainingList : MonoBehaviour {
 			uiStoreTrainingList[i].guiTextCost.text = CapacityCost[i].ToString();
 			
 			// 設置到正確的位置
-			uiStoreTrainingList[i].transform.position = new Vector3(listItemPara.StartPostion.x + listItemPara.XSpacing * (i % 2),
-																	listItemPara.StartPostion.y + listItemPara.YSpacing * ((int)(i / 2)),
+			uiStoreTrainingList[i].transform.position = new Vector3(listItemPara.StartPostion.x + listItemPara.XSpacing * (i % listItemPara.XItemNumber),
+																	listItemPara.StartPostion.y + listItemPara.YSpacing * (i / listItemPara.XItemNumber),
 																	uiStoreTrainingList[i].transform.position.z);
 		}
 	}
