@@ -139,7 +139,7 @@ public static class Program
 		return null;
 	}
 
-	static void Touch(TouchPhase phase, Vector2 position, Vector2 delta)
+	public static void Touch(TouchPhase phase, Vector2 position, Vector2 delta)
 	{
 		Host.AddTouch(phase, position, delta);
 		Host.RunFrames(1);

@@ -37,16 +37,13 @@ public class UiTests
 	// A touch from p, moved by dy (up when positive) in n steps and released there, a frame each, with no settle.
 	static void Swipe(Vector2 p, float dy, int n)
 	{
-		Host.AddTouch(TouchPhase.Began, p, Vector2.zero);
-		Host.RunFrames(1);
+		Program.Touch(TouchPhase.Began, p, Vector2.zero);
 		for (int i = 0; i < n; i++)
 		{
 			p.y += dy / n;
-			Host.AddTouch(TouchPhase.Moved, p, new Vector2(0, dy / n));
-			Host.RunFrames(1);
+			Program.Touch(TouchPhase.Moved, p, new Vector2(0, dy / n));
 		}
-		Host.AddTouch(TouchPhase.Ended, p, Vector2.zero);
-		Host.RunFrames(1);
+		Program.Touch(TouchPhase.Ended, p, Vector2.zero);
 	}
 
 	// ---- screen plumbing ----
