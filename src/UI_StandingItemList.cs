@@ -40,7 +40,7 @@ public class UI_StandingItemList : MonoBehaviour {
 		// Farthest upward scroll: 31 gaps of 0.18 is 5.58, less 0.82 is 4.76, so the last row
 		// stops inside the visible area.
 		listItemPara.MaxY = (listItemPara.ItemNumber - 1) * (-listItemPara.YSpacing) - 0.82f;
-		// While the finger is down the list may overshoot either end by 0.2; on release it snaps
+		// While the finger is down the list may overshoot either end by 0.2; on release it glides
 		// back to MinY or MaxY.
 		listItemPara.MoveMinYOffset = -0.2f;
 		listItemPara.MoveMaxYOffset = 0.2f;
